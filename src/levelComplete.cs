@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using EVP;
-using UnityEngine.Serialization;
 
 public class levelComplete : MonoBehaviour
 {
