@@ -6,7 +6,7 @@ public class RotateWheel : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The angle is assigned, not added to: at 500 and 0.02 s per frame, X is -10 degrees.
-        gameObject.transform.localEulerAngles = new Vector3(-1f * speed * Time.deltaTime, 0f, 0f);
+        // Each frame adds its turn: at 500 and 0.02 s per frame, X turns by -10 degrees.
+        gameObject.transform.localEulerAngles += new Vector3(-1f * speed * Time.deltaTime, 0f, 0f);
     }
 }

@@ -126,7 +126,7 @@ public class StopHandlerScript : MonoBehaviour
         {
             var unLockedLevels = PlayerPrefs.GetInt("ForestLevelUnlocked", 1);
             Debug.Log("working unlock levels are  " + unLockedLevels);
-            var level = PlayerPrefs.GetInt("forestLevelNumber", 1);
+            var level = GameConstant.currentLevel;
             Debug.Log("current level number in destination script   " + level);
             // Finishing level 3 stores 4 as the next level. ForestLevelUnlocked is raised to 4 if
             // lower and never lowered.

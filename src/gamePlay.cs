@@ -168,14 +168,13 @@ public class gamePlay : MonoBehaviour
 
     public void GameFail()
     {
-        SoundManager.PlaySound(SoundManager.NameOfSounds.LevelFail);
         int numberOfKills = GameConstant.numberOfKills[GameConstant.currentLevel - 1];
-        // Meeting the level's kill target exactly skips the fail panel. The fail sound above has
-        // already played.
+        // Meeting the level's kill target exactly skips the fail panel and its sound.
         if (numberOfKills == GameConstant.totalKills)
         {
             return;
         }
+        SoundManager.PlaySound(SoundManager.NameOfSounds.LevelFail);
         Levelfail.SetActive(true);
         CancelInvoke("timeChekker");
         if (FindObjectOfType<AdsSDKManager>() != null)

@@ -62,7 +62,7 @@ public class levelSelectionScript : MonoBehaviour
         for (int i = 0; i < totalUnlockedLevel && i < forestLevels.Length; i++)
         {
             forestLevels[i].SetActive(false);
-
+            btn[i].interactable = true;
         }
         unlockbtm.SetActive(false);
     }

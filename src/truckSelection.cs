@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using BeeAdsSDK;
 
 /// <summary>
 /// Shows one truck at a time. Stats and prices come from parallel arrays indexed by selectedTruck,
@@ -34,9 +35,11 @@ public class truckSelection : MonoBehaviour
     public bool[] lockStatus;
     private void OnEnable()
     {
+        AdsSDKManager.RewardedVideo += WatchVideoSuccess;
     }
     private void OnDisable()
     {
+        AdsSDKManager.RewardedVideo -= WatchVideoSuccess;
     }
 
     // Start is called before the first frame update
@@ -205,6 +208,18 @@ public class truckSelection : MonoBehaviour
     public void WatchVideoClicked()
     {
         SoundManager.PlaySound(SoundManager.NameOfSounds.Button);
+        if (FindObjectOfType<AdsSDKManager>() != null)
+        {
+            FindObjectOfType<AdsSDKManager>().showRewardVideo();
+        }
+    }
+
+    private void WatchVideoSuccess(VideoResult vr)
+    {
+        if (VideoResult.success.Equals(vr))
+        {
+            OnWatchVideoSuccessfulFunction();
+        }
     }
 
     void OnWatchVideoSuccessfulFunction()

@@ -18,3 +18,43 @@ public class FightTests
         Assert.Equal(0.95f, Get<UnityEngine.UI.Image>("HealthBar").fillAmount);
     }
 }
+
+public class HazardTests
+{
+    [Fact]
+    public void HealthBarShowsTheRestAndAHitEqualToItKills()
+    {
+        Level(1);
+        Get<Attack>("Police1").Power = 190;
+        Run("touch Robot Police1");
+        Assert.Equal(0.05f, Get<UnityEngine.UI.Image>("HealthBar").fillAmount, 4);
+        Get<Attack>("Police1").Power = 10;
+        Run("touch Robot Police1");
+        Assert.True(Shown("LevelFail"));
+        Assert.StartsWith("You Lost your health", Text("LevelFailText"));
+        Assert.True(Get<Animator>("Robot").GetBool("Death"));
+    }
+
+    [Theory]
+    [InlineData("Civilian", "Robot", "You killed the innocent")]
+    [InlineData("Weapon", "Ground", "You dropped the Important weapons")]
+    [InlineData("Water", "Bus", "Drive Safe!")]
+    public void HazardsFailTheLevel(string hazard, string by, string text)
+    {
+        Level(1);
+        Run("touch " + by + " " + hazard, "wait 2");
+        Assert.True(Shown("LevelFail"));
+        Assert.StartsWith(text, Text("LevelFailText"));
+    }
+
+    [Fact]
+    public void CivilianFailsTheLevelOnceHoweverOftenHit()
+    {
+        Level(1);
+        Run("wait 1");
+        var at = Find("Civilian").transform.position;
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log("touch Robot Civilian", "touch Robot Civilian", "wait 1", "touch Robot Civilian", "wait 3"), "interstitial"));
+        Assert.Equal(at, Find("Civilian").transform.position);
+        Assert.True(Get<Animation>("Civilian").IsPlaying("Death"));
+    }
+}
