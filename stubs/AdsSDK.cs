@@ -11,7 +11,7 @@ namespace GoogleMobileAds.Api
 
 namespace BeeAdsSDK
 {
-    public enum VideoResult { success, failed }
+    public enum VideoResult { success }
     public enum IAPResult { success, failed }
 
     public class AdsSDKManager : MonoBehaviour
