@@ -20,10 +20,16 @@ public class PlayerDamageManager : MonoBehaviour
 
     public void ApplyDimage(float hitValue)
     {
+        // A dead robot takes no more hits.
+        if (RemainingHealth <= 0)
+        {
+            return;
+        }
         // A hit equal to the remaining health also kills, and health is clamped at zero.
         if (RemainingHealth <= hitValue)
         {
             RemainingHealth = 0;
+            HealthBarFill.fillAmount = 0;
             Die();
         }
         else

@@ -158,6 +158,7 @@ public class gamePlay : MonoBehaviour
             timeBarText.text = FormatSeconds(0);
             watchVideo.SetActive(true);
             LevelFailText.text = "Time Out !!!";
+            CancelInvoke("timeChekker");
             GameFail();
         }
         else
@@ -289,6 +290,7 @@ public class gamePlay : MonoBehaviour
     public void showGameOver()
     {
         SoundManager.PlaySound(SoundManager.NameOfSounds.laughing);
+        CancelInvoke("timeChekker");
         GamePlayControlsRobot.SetActive(false);
         EndScene.SetActive(true);
         int totalCash = PlayerPrefs.GetInt("Cash", 0);

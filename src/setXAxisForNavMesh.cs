@@ -6,11 +6,11 @@ public class setXAxisForNavMesh : MonoBehaviour
     void OnTriggerStay(Collider other)
     {
         // On each physics step inside this trigger, traffic pitch is forced to x_Axis_Val, 345 by
-        // default.
+        // default; its heading and roll are kept.
         if (other.gameObject.tag.Equals("Traffic"))
         {
             Debug.Log("settle x direction ");
-            other.gameObject.transform.eulerAngles = new Vector3(x_Axis_Val, gameObject.transform.rotation.y, gameObject.transform.rotation.z);
+            other.gameObject.transform.eulerAngles = new Vector3(x_Axis_Val, other.gameObject.transform.eulerAngles.y, other.gameObject.transform.eulerAngles.z);
         }
     }
 }

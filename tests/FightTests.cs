@@ -33,6 +33,8 @@ public class HazardTests
         Assert.True(Shown("LevelFail"));
         Assert.StartsWith("You Lost your health", Text("LevelFailText"));
         Assert.True(Get<Animator>("Robot").GetBool("Death"));
+        Assert.Equal(0, Get<UnityEngine.UI.Image>("HealthBar").fillAmount);
+        Assert.DoesNotContain("interstitial", Log("touch Robot Police1"));
     }
 
     [Theory]

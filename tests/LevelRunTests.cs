@@ -61,6 +61,11 @@ public class LevelRunTests
         Run("touch Police1 Fist", "touch Police1 Fist", "touch Police2 Fist", "touch Police2 Fist", "GamePlay GameFail");
         Assert.False(Shown("LevelFail"));
         Assert.Equal("GamePlay", Get<SoundManager>("SoundManager").musicSource.clip.name);
+        Get<gamePlay>("GamePlay").currentLevelTime = 0;
+        Run("wait 1");
+        Get<gamePlay>("GamePlay").currentLevelTime = 100;
+        Run("wait 1");
+        Assert.Equal("00:00", Text("TimeText"));
     }
 
     [Fact]
@@ -77,6 +82,7 @@ public class LevelRunTests
     public void FinishAddsCashUnlocksTheNextLevelAndShowsTheCompletePanel()
     {
         Level(1);
+        Get<gamePlay>("GamePlay").currentLevelTime = 5;
         PlayerPrefs.SetInt("Cash", 100);
         Run("touch Robot Finish", "wait 2");
         Assert.True(Shown("EndScene"));
@@ -86,6 +92,7 @@ public class LevelRunTests
         Assert.False(Shown("LevelComplete"));
         Run("wait 0.1");
         Assert.True(Shown("LevelComplete"));
+        Assert.False(Shown("LevelFail"));
         Assert.False(Shown("RateDialogue"));
     }
 

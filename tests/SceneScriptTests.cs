@@ -104,7 +104,7 @@ public class SceneScriptTests
         Assert.Equal(new Vector3(50, 0, 0), Get<NavMeshAgent>("Traffic").destination);
         Assert.False(Get<BoxCollider>("Point2").enabled);
         Find("Slope").SendMessage("OnTriggerStay", Get<Collider>("Traffic"));
-        Assert.Equal(345, Find("Traffic").transform.eulerAngles.x);
+        Assert.Equal(new Vector3(345, 20, 0), Find("Traffic").transform.eulerAngles);
         Run("wait 1.1");
         Assert.True(Get<BoxCollider>("Point2").enabled);
         Run("wait 2");
