@@ -5,7 +5,7 @@ public class trafficHandler : MonoBehaviour
     Transform target;
     SWS.splineMove sm;
     float distance;
-    bool flag;
+    bool isPaused;
     public GameObject[] trucks;
 
     void Start()
@@ -19,18 +19,18 @@ public class trafficHandler : MonoBehaviour
     void Update()
     {
         distance = Vector3.Distance(target.position, this.gameObject.transform.position);
-        // Within 20 units of the truck, the spline is paused on every frame. flag makes Resume run
-        // once, on leaving that range.
+        // Within 20 units of the truck, the spline is paused on every frame. isPaused makes Resume
+        // run once, on leaving that range.
         if (distance < 20)
         {
             sm.Pause(0f);
-            flag = true;
+            isPaused = true;
         }
         else
         {
-            if (flag == true)
+            if (isPaused == true)
             {
-                flag = false;
+                isPaused = false;
                 sm.Resume();
             }
         }
