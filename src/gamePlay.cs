@@ -243,14 +243,14 @@ public class gamePlay : MonoBehaviour
     }
 
     /// <summary>
-    /// Fractions are truncated. For example, 125.7 gives d = 12570, minutes 2 and seconds 5, so the
-    /// result is "02:05".
+    /// Fractions are truncated. For example, 125.7 gives hundredths = 12570, minutes 2 and seconds 5,
+    /// so the result is "02:05".
     /// </summary>
-    string FormatSeconds(float elapsed)
+    string FormatSeconds(float timeLeft)
     {
-        int d = (int) (elapsed * 100.0f);
-        int minutes = d / (60 * 100);
-        int seconds = (d % (60 * 100)) / 100;
+        int hundredths = (int) (timeLeft * 100.0f);
+        int minutes = hundredths / (60 * 100);
+        int seconds = (hundredths % (60 * 100)) / 100;
         return string.Format("{0:00}:{1:00}", minutes, seconds);
     }
 
