@@ -102,11 +102,11 @@ public class StopHandlerScript : MonoBehaviour
         else
         {
             Debug.Log("game completed  ");
-            StartCoroutine(SpawanPoliceMen());
+            StartCoroutine(gameOver());
         }
     }
 
-    IEnumerator SpawanPoliceMen()
+    IEnumerator gameOver()
     {
         yield return new WaitForSeconds(0f);
         showGameOver();
